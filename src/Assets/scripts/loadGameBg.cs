@@ -60,7 +60,7 @@ public class loadGameBg : MonoBehaviour {
 			stoper.speedLimit = (tr [5] == "SP") ? true : false;	
 
 			if (tr [0] == "c" || tr [0] == "e") {
-				cloneTrack.GetComponent<Stoper>().trainDrive =  (tr[6]=="fl") ? DriveType.Fl : (tr[6]=="fr") ? DriveType.Fr : (tr[6]=="rl") ? DriveType.Rl : (tr[6]=="rr") ? DriveType.Rr :(tr[6]=="RR")? DriveType.Goods : DriveType.All;	
+				cloneTrack.GetComponent<Stoper>().trainDrive =  (tr[6]=="fl") ? DriveType.FrontLeft : (tr[6]=="fr") ? DriveType.FrontRight : (tr[6]=="rl") ? DriveType.RearLeft : (tr[6]=="rr") ? DriveType.RearRight :(tr[6]=="RR")? DriveType.REARRIGHT_ : DriveType.All;	
 			 if (tr [0] == "c") 	
 					{
 						cloneTrack.GetComponent<Stoper>().dualCurve = true;

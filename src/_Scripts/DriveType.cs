@@ -1,0 +1,4 @@
+public enum DriveType
+{
+	All, FrontLeft, FrontRight, RearLeft, RearRight, REARLEFT_, REARRIGHT_
+}
