@@ -29,13 +29,14 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			time += deltaTime;
 			frame++;
-			foreach (MonoBehaviour b in Running())
+			List<MonoBehaviour> running = Running();
+			foreach (MonoBehaviour b in running)
 				if (!b.started && Runs(b))
 				{
 					b.started = true;
 					Send(b, "Start");
 				}
-			foreach (MonoBehaviour b in Running())
+			foreach (MonoBehaviour b in running)
 				if (b.started && Runs(b))
 					Send(b, "Update");
 			foreach (Routine r in routines.ToArray())
