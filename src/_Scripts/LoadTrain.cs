@@ -120,11 +120,11 @@ public class LoadTrain : MonoBehaviour
             }
             if (i == 0)
             {
-                gameplay.MainPlayer = Instantiate(Train[vehicleNum], vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.position, vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.rotation) as GameObject;
+                gameplay.MainPlayer = Instantiate(Train[vehicleNum], vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.position, vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.rotation);
             }
             else
             {
-                gameplay.parkingArea[i - 1] = Instantiate(ParkingArea[0], vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.position, vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.rotation) as GameObject;
+                gameplay.parkingArea[i - 1] = Instantiate(ParkingArea[0], vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.position, vehiclePostion.transform.GetChild(playerPostion[levelSuffle[vehiclePos]][i]).transform.rotation);
             }
 
         }
@@ -140,7 +140,7 @@ public class LoadTrain : MonoBehaviour
         {
             for (int i = 0; i < enemyposition[levelSuffle[gameplay.currentlevel - 1]].Length; i++)
             {
-                gameplay.EnemyTrain = Instantiate(enemy[0], enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform.position, enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform.rotation) as GameObject;
+                gameplay.EnemyTrain = Instantiate(enemy[0], enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform.position, enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform.rotation);
                 gameplay.EnemyTrain.transform.GetChild(0).GetComponent<PathFollow>().path = enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform.GetChild(0);
                 enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).gameObject.SetActive(true);
                 gameplay.EnemyTrain.transform.parent = enemyPath.transform.GetChild(enemyposition[levelSuffle[gameplay.currentlevel - 1]][i]).transform;

@@ -39,10 +39,10 @@ namespace UnityEngine
 		}
 
 		// Clones the whole hierarchy; references into the original's hierarchy are pointed at their clones.
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			Dictionary<Object, Object> clones = new Dictionary<Object, Object>();
-			GameObject clone = Copy(((GameObject)original).transform, null, clones);
+			GameObject clone = Copy((original as GameObject).transform, null, clones);
 			foreach (Object copy in clones.Values)
 				if (copy is Component && !(copy is Transform))
 					for (Type t = copy.GetType(); t != typeof(Object); t = t.BaseType)
@@ -50,7 +50,7 @@ namespace UnityEngine
 							f.SetValue(copy, Remap(f.GetValue(copy), clones));
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
-			return clone;
+			return clone as T;
 		}
 
 		static GameObject Copy(Transform original, Transform parent, Dictionary<Object, Object> clones)

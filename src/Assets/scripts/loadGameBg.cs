@@ -47,7 +47,7 @@ public class loadGameBg : MonoBehaviour {
 			string[] tr=trackT [rand] [i].Split ('_');
 			int number = (tr [0]=="a") ? 0 : (tr [0] == "b") ? 1 : (tr [0]=="c") ? 2 :(tr [0]=="d") ? 3: 4;
 			tt = (tr [0]=="a") ? a : (tr [0] == "b") ? b : (tr [0]=="c") ? c :(tr [0]=="d") ? d: e;
-			GameObject cloneTrack = Instantiate (tt[int.Parse(tr[1])], trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.position ,trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.rotation) as GameObject;
+			GameObject cloneTrack = Instantiate (tt[int.Parse(tr[1])], trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.position ,trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.rotation);
 		
 			Vector3 abs=new Vector3(Mathf.Abs(trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.localScale.x),
 				trackpathNumber [number].transform.GetChild(int.Parse(tr[2])).transform.localScale.y,
