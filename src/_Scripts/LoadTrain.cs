@@ -49,7 +49,7 @@ public class LoadTrain : MonoBehaviour
         new int[]{0,1},
         new int[]{1,1},
         new int[]{0,1},
-        new int[2],
+        new int[]{0,0},
         new int[]{1,0}
     };
     //Enemy train dictection
