@@ -136,7 +136,7 @@ public static class Program
 		Stoper stoper = track.AddComponent<Stoper>();
 		stoper.lCurve = Curve("LCurve", track, "Left_track");
 		stoper.rCurve = Curve("RCurve", track, "Right_track");
-		track.AddComponent<D>().collider = new[] { stoper.lCurve, stoper.rCurve };
+		track.AddComponent<DualTrack>().collider = new[] { stoper.lCurve, stoper.rCurve };
 		stoper.LStop = Stop("LStop", track);
 		stoper.RStop = Stop("RStop", track);
 		stoper.speedLimiter = SpeedBoard("SpeedBoard", track);

@@ -7,7 +7,7 @@ public class TrackChanger : MonoBehaviour
 	// Left (1) and right (2) buttons.
 	public void changeTrack(int direction){
 		if (doulTrack != null) {
-			doulTrack.GetComponent<D> ().ChangeTrack (direction);
+			doulTrack.GetComponent<DualTrack> ().ChangeTrack (direction);
 		}
 	}
 }

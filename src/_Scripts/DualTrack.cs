@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class D : MonoBehaviour {
+public class DualTrack : MonoBehaviour {
 
 	public GameObject[] collider;
  
