@@ -11,7 +11,7 @@ public class timer : MonoBehaviour
 	public static float timeLeft;
 	public bool startime = true;
 
-	private CarGameplay timeupfunction;
+	private CarGameplay carGameplay;
 	Text Timer;
 
 	// Use this for initialization
@@ -24,7 +24,7 @@ public class timer : MonoBehaviour
 		startime = true;
 		Timer = GetComponent<Text> ();
 
-		timeupfunction = (CarGameplay)FindObjectOfType (typeof(CarGameplay));
+		carGameplay = (CarGameplay)FindObjectOfType (typeof(CarGameplay));
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class timer : MonoBehaviour
 			timeLeft -= Time.deltaTime;
 
 			if (timeLeft <= 0) {
-				timeupfunction.levelEndStatus (1);
+				carGameplay.levelEndStatus (1);
 			}
 
 		}
