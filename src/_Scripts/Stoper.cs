@@ -87,8 +87,7 @@ public class Stoper : MonoBehaviour
 			if(speedLimiter){
 				speedLimiter.SetActive(speedLimit);
 	       		if(speedLimit){
-                    string cur =gameObject.name; 
-                    string[] res =cur.Split(new char[]{'_'});
+                    string[] res =gameObject.name.Split(new char[]{'_'});
                     if(res[0]=="DS"){
                     	speedLimiter1.SetActive(true);
                         speedLimiter1.transform.GetChild(0).GetComponent<SpeedTrackChange>().cgangeMat(matNmber);
